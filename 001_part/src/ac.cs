@@ -46,9 +46,9 @@ public class ac : MonoBehaviour
 		float distance = Vector3.Distance(this.targets[this.i].position, this.transform.position);
 		this.currentTarget = this.targets[this.i];
 		this.navigation.SetDestination(this.targets[this.i].transform.position);
-		// Advances once within 6 units of the current target. i stops at the last index, and the
-		// agent keeps heading to that target.
-		if (distance < 6 && this.i < this.targets.Length - 1)
+		// Advances once within 6 units of the current target. Past the last one, Update starts
+		// over when loop is set; otherwise the agent keeps heading to the last target.
+		if (distance < 6)
 		{
 			this.i++;
 		}

@@ -402,7 +402,7 @@ public static class Player
 			points[n].next = points[(n + 1) % route.Length];
 		}
 		points[0].isStart = true;
-		Player.Box("Body", null, new Vector3(-180, 1.5f, 170), new Vector3(3, 3, 5)).gameObject.layer = 8;
+		Player.Box("Body", null, new Vector3(-174.5f, 1.5f, 170), new Vector3(3, 3, 5)).gameObject.layer = 8;
 		GameObject walker = Player.Make("walker", null, new Vector3(60, 1, -40));
 		walker.AddComponent<NavMeshAgent>();
 		walker.AddComponent<ac>().targets = new[] { Player.Make("target0", null, new Vector3(60, 1, -28)).transform, Player.Make("target1", null, new Vector3(72, 1, -28)).transform, Player.Make("target2", null, new Vector3(72, 1, -40)).transform };

@@ -198,7 +198,7 @@ public static class Player
 
 	private static void MainMenuScene()
 	{
-		Player.Audible<UnityShowAds>("UnityShowAds", null);
+		new GameObject("UnityShowAds").AddComponent<UnityShowAds>();
 		MainMenu menu = Player.Audible<MainMenu>("MainMenu", null).GetComponent<MainMenu>();
 		menu.audio.clip = Player.Art<AudioClip>("menuMusic");
 		menu.play = Player.Button("play", null, 0);
@@ -220,7 +220,7 @@ public static class Player
 
 	private static void LevelSelectionScene()
 	{
-		Player.Audible<UnityShowAds>("UnityShowAds", null);
+		new GameObject("UnityShowAds").AddComponent<UnityShowAds>();
 		SelectLevel select = Player.Audible<SelectLevel>("SelectLevel", null).GetComponent<SelectLevel>();
 		select.back = Player.Button("back", null, 0);
 		select.backSecelctor = Player.Pair("back");
@@ -246,7 +246,7 @@ public static class Player
 
 	private static void CityScene()
 	{
-		Player.Audible<UnityShowAds>("UnityShowAds", null);
+		new GameObject("UnityShowAds").AddComponent<UnityShowAds>();
 		GameObject camera = new GameObject("Main Camera");
 		camera.AddComponent<CamMouseOrbit>();
 		camera.AddComponent<CamFixTo>();

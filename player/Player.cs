@@ -55,8 +55,8 @@ public static class Player
 		switch (words.Length == 0 ? "" : words[0])
 		{
 			case "tap":
-				GameObject shown = GameObject.Find(words[1]);
-				GUITexture button = shown == null ? null : shown.GetComponent<GUITexture>();
+				GameObject tapped = GameObject.Find(words[1]);
+				GUITexture button = tapped == null ? null : tapped.GetComponent<GUITexture>();
 				if (button == null)
 				{
 					Console.WriteLine("nothing to tap: " + words[1]);

@@ -58,7 +58,8 @@ namespace UnityEngine
 				Input.mousePosition = Input.touches[0].position;
 				if (Input.GetMouseButtonDown(0))
 				{
-					Engine.pressed = Engine.objects.Find(o => o.activeInHierarchy && o.GetComponent<GUITexture>() != null && o.GetComponent<GUITexture>().enabled && o.GetComponent<GUITexture>().HitTest(Input.mousePosition));
+					GUITexture hit = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<GUITexture>()).FirstOrDefault(g => g != null && g.enabled && g.HitTest(Input.mousePosition));
+					Engine.pressed = hit == null ? null : hit.gameObject;
 					Engine.Send(Engine.pressed, "OnMouseDown", null);
 				}
 				else if (Input.touches[0].phase == TouchPhase.Ended)

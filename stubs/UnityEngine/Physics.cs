@@ -117,6 +117,7 @@ namespace UnityEngine
 				body.position = body.position + body.velocity * step;
 			}
 			List<Collider> colliders = Physics.Colliders();
+			List<Rigidbody> owners = colliders.ConvertAll(c => c.attachedRigidbody);
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -124,7 +125,7 @@ namespace UnityEngine
 				{
 					Collider a = colliders[i];
 					Collider b = colliders[j];
-					if ((a.attachedRigidbody != null || b.attachedRigidbody != null) && a.attachedRigidbody != b.attachedRigidbody && Physics.Overlap(a, b))
+					if ((owners[i] != null || owners[j] != null) && owners[i] != owners[j] && Physics.Overlap(a, b))
 					{
 						Tuple<Collider, Collider> pair = Tuple.Create(a, b);
 						now.Add(pair);

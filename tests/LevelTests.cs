@@ -118,10 +118,12 @@ public class LevelTests : Game
 	}
 
 	[Fact]
-	public void NextReloadsTheLevel()
+	public void NextLoadsTheNextLevel()
 	{
 		this.Clear();
-		Assert.Contains("scene TheCity1", this.Run("tap compNext"));
+		Assert.Contains("scene TheCity1", this.Run("tap compNext", "wait 0.1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("level"));
+		Assert.True(Game.Get("mission1").activeSelf);
 	}
 
 	[Fact]
@@ -143,6 +145,9 @@ public class LevelTests : Game
 		Assert.True(Game.Get("HUD").activeSelf);
 		Assert.True(Game.Get("missions").activeSelf);
 		Assert.True(Game.Get<GUITexture>("pause").enabled);
+		this.Run("tap pause", "tap resume", "wait 0.3");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(Game.Get("HUD").activeSelf);
 	}
 
 	[Fact]

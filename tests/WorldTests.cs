@@ -49,8 +49,9 @@ public class WorldTests : Game
 	[Fact]
 	public void ABodyAheadFlipsTheTrafficCarsTarget()
 	{
+		// Unflipped, it steers for wp1, past wp0 close ahead; flipped, for wp0, straight ahead.
 		this.Level(0, "move Body -200 1.5 30", "wait 0.1");
-		Assert.Equal(Quaternion.Euler(0, 25, 0).y, WorldTests.Steer(), 4);
+		Assert.Equal(0f, WorldTests.Steer(), 4);
 	}
 
 	[Fact]

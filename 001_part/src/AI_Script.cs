@@ -117,9 +117,8 @@ public class AI_Script : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		this.timeCount = Time.time - this.time - 1;
-		Vector3 target = default(Vector3);
-		// While bol1 is set, target stays Vector3.zero, so the car steers toward the world origin
-		// instead of the waypoint.
+		// While bol1 is set, the car steers for its current waypoint itself, not the one past it.
+		Vector3 target = this.activeWayPoint.transform.position;
 		if (!this.bol1)
 		{
 			target = this.activeWayPoint.CalculateTargetPosition(base.transform.position);

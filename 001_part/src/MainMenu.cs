@@ -106,7 +106,7 @@ public class MainMenu : MonoBehaviour
 				{
 					if (this.play.HitTest(t.position))
 					{
-						if (PlayerPrefs.GetInt("MusicON") == 0)
+						if (PlayerPrefs.GetInt("Sound") == 0)
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
@@ -154,7 +154,7 @@ public class MainMenu : MonoBehaviour
 					}
 					else if (this.more.HitTest(t.position))
 					{
-						if (PlayerPrefs.GetInt("MusicON") == 0)
+						if (PlayerPrefs.GetInt("Sound") == 0)
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
@@ -162,7 +162,7 @@ public class MainMenu : MonoBehaviour
 					}
 					else if (this.ArmybusIcon.HitTest(t.position))
 					{
-						if (PlayerPrefs.GetInt("MusicON") == 0)
+						if (PlayerPrefs.GetInt("Sound") == 0)
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}

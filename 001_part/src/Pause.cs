@@ -112,17 +112,17 @@ public class Pause : MonoBehaviour
 						if (GameManager.is_game_over == false)
 						{
 							// Repeated pause taps are ignored once paused.
-							if (Pause.isPaused == true)
+							if (Pause.isPaused == false)
 							{
-								return;
+								StartCoroutine(PauseMenu());
 							}
-							StartCoroutine(PauseMenu());
 						}
 					}
 					else if (this.resume.HitTest(t.position))
 					{
-						// Resume undoes everything PauseMenu changed: time scale, volume, flag,
-						// window, HUD, text, pause icon and missions.
+						// Resume stops a PauseMenu still waiting and undoes everything it changed:
+						// time scale, volume, flag, window, HUD, text, pause icon and missions.
+						this.StopAllCoroutines();
 						Time.timeScale = (float)1;
 						AudioListener.volume = (float)1;
 						Pause.isPaused = false;

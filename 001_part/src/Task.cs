@@ -16,7 +16,8 @@ public class Task : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Both buttons reload the currently loaded scene. Mouse button 0 also fires for touches by
+		// Replay reloads the currently loaded scene; next saves the following level, up to the last
+		// (9), and loads its scene as SelectLevel does. Mouse button 0 also fires for touches by
 		// default.
 		if (Input.GetMouseButtonDown(0) && this.replay.HitTest(Input.mousePosition))
 		{
@@ -24,7 +25,8 @@ public class Task : MonoBehaviour
 		}
 		if (Input.GetMouseButtonDown(0) && this.next.HitTest(Input.mousePosition))
 		{
-			Application.LoadLevel(Application.loadedLevel);
+			PlayerPrefs.SetInt("level", Mathf.Min(PlayerPrefs.GetInt("level") + 1, 9));
+			Application.LoadLevel(PlayerPrefs.GetInt("level") <= 4 ? "TheCity1" : "TheCity2");
 		}
 	}
 

@@ -7,6 +7,8 @@ public class TopLights : MonoBehaviour
 {
 	private  bool on;
 
+	private bool flashing;
+
 	public  Light Redlight;
 
 	public  Light Bluelight;
@@ -17,9 +19,19 @@ public class TopLights : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// A new coroutine starts every frame, so many overlap. Each one reads on at its start and
-		// flips it after its wait.
-		StartCoroutine(LightOnOff());
+		// One coroutine at a time: the next starts once the last has flipped on.
+		if (!this.flashing)
+		{
+			StartCoroutine(LightOnOff());
+		}
+	}
+
+	/// <summary>
+	/// Deactivating the object stops its coroutine, so the next may start once it is active again.
+	/// </summary>
+	public virtual void OnDisable()
+	{
+		this.flashing = false;
 	}
 
 	/// <summary>
@@ -28,6 +40,7 @@ public class TopLights : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LightOnOff()
 	{
+		this.flashing = true;
 		if (this.on == true)
 		{
 			this.Redlight.intensity = (float)0;
@@ -42,6 +55,7 @@ public class TopLights : MonoBehaviour
 			this.Bluelight.intensity = (float)0;
 			this.on = true;
 		}
+		this.flashing = false;
 	}
 
 	public virtual void Main()

@@ -158,6 +158,11 @@ namespace UnityEngine
 			}
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			Engine.routines.RemoveAll(r => r.owner == owner);
+		}
+
 		private static bool Advance(Routine routine)
 		{
 			if (!routine.steps.MoveNext())

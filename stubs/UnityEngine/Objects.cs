@@ -173,6 +173,11 @@ namespace UnityEngine
 		{
 			Engine.StartCoroutine(this, routine);
 		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.StopCoroutines(this);
+		}
 	}
 
 	/// <summary>

@@ -98,10 +98,10 @@ public class MainMenu : MonoBehaviour
 		if (Input.touchCount > 0)
 		{
 			int i = 0;
-			Touch[] tempVar_0 = Input.touches;
-			for (int tempVar_1 = tempVar_0.Length; i < tempVar_1; i++)
+			Touch[] touches = Input.touches;
+			for (int length = touches.Length; i < length; i++)
 			{
-				Touch t = tempVar_0[i];
+				Touch t = touches[i];
 				if (t.phase == TouchPhase.Began)
 				{
 					if (this.play.HitTest(t.position))

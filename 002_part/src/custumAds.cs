@@ -18,21 +18,20 @@ public class custumAds : MonoBehaviour
 	{
 		int	i;
 		int	j;
-		Touch	ub;
 
 		if (Input.touchCount > 0)
 		{
 			j = 0;
-			Touch[] tt = Input.touches;
-			for (int u = tt.Length; j<u; j++)
+			Touch[] touches = Input.touches;
+			for (int length = touches.Length; j<length; j++)
 			{
-				if (tt[j].phase == TouchPhase.Ended)
+				if (touches[j].phase == TouchPhase.Ended)
 				{
 					i = 0;
 					while (i<Ads.Length)
 					{
 						// Overlapping banners under one lifted finger each open their own link.
-						if (Ads[i].HitTest(tt[j].position)) Application.OpenURL(Link[i]);
+						if (Ads[i].HitTest(touches[j].position)) Application.OpenURL(Link[i]);
 						i++;
 					}
 				}

@@ -70,10 +70,10 @@ public class AI_Script : MonoBehaviour
 	public virtual void Start()
 	{
 		// These statics are shared, so every AI car's Start resets them for all.
-		AI_Script.RaceFinishTime = (float)0;
+		AI_Script.RaceFinishTime = 0f;
 		AI_Script.position = 0;
 		this.activeWayPoint = WayPoint.start;
-		base.rigidbody.centerOfMass = new Vector3((float)0, (float)0, (float)0);
+		base.rigidbody.centerOfMass = Vector3.zero;
 		base.rigidbody.inertiaTensorRotation = Quaternion.identity;
 		// Centre of mass at the pivot plus a mass-scaled tensor with double z inertia keeps
 		// rotation independent of collider shape and resists roll.
@@ -88,17 +88,17 @@ public class AI_Script : MonoBehaviour
 		{
 			Vector3 localTarget = base.transform.InverseTransformPoint(target);
 			// Atan2(x, z) gives the target's bearing from the car's forward axis in radians, and
-			// 57.29578 turns it into degrees. For example, a local target at (1, 0, 1) gives 45°,
+			// Rad2Deg turns it into degrees. For example, a local target at (1, 0, 1) gives 45°,
 			// which the clamp limits to 25°.
 			float steerAngle = Mathf.Atan2(localTarget.x, localTarget.z);
-			steerAngle *= 57.29578f;
+			steerAngle *= Mathf.Rad2Deg;
 			steerAngle = Mathf.Clamp(steerAngle, -this.steerMaxAngle, this.steerMaxAngle);
-			this.frontLeftWheel.localEulerAngles = new Vector3((float)0, steerAngle, (float)0);
-			this.frontRightWheel.localEulerAngles = new Vector3((float)0, steerAngle, (float)0);
-			base.rigidbody.drag = (float)0;
+			this.frontLeftWheel.localEulerAngles = new Vector3(0f, steerAngle, 0f);
+			this.frontRightWheel.localEulerAngles = new Vector3(0f, steerAngle, 0f);
+			base.rigidbody.drag = 0f;
 			if (this.hasWheelContact)
 			{
-				base.rigidbody.AddRelativeForce((float)0, (float)0, this.wheelForce);
+				base.rigidbody.AddRelativeForce(0f, 0f, this.wheelForce);
 				if (Mathf.Abs(steerAngle) > 18f)
 				{
 					if (base.rigidbody.velocity.magnitude > 10f)
@@ -210,11 +210,11 @@ public class AI_Script : MonoBehaviour
 			// right, -10 if left. Its z speed gets +5 and its y speed is zeroed.
 			if (this.PlayerCar.rigidbody.position.x >= base.rigidbody.position.x)
 			{
-				this.PlayerCar.rigidbody.velocity = new Vector3(((float)8), (float)0, this.PlayerCar.rigidbody.velocity.z + 5f);
+				this.PlayerCar.rigidbody.velocity = new Vector3(8f, 0f, this.PlayerCar.rigidbody.velocity.z + 5f);
 			}
 			if (this.PlayerCar.rigidbody.position.x < base.rigidbody.position.x)
 			{
-				this.PlayerCar.rigidbody.velocity = new Vector3((float)((-10)), (float)0, this.PlayerCar.rigidbody.velocity.z + 5f);
+				this.PlayerCar.rigidbody.velocity = new Vector3(-10f, 0f, this.PlayerCar.rigidbody.velocity.z + 5f);
 			}
 		}
 	}

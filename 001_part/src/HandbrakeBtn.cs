@@ -28,13 +28,13 @@ public class HandbrakeBtn : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		handbrakeBtn.texture = (Texture)SelectBtn;
+		handbrakeBtn.texture = SelectBtn;
 		action_on_btns();
 	}
 
 	public virtual void OnMouseUp()
 	{
-		handbrakeBtn.texture = (Texture)normalBtn;
+		handbrakeBtn.texture = normalBtn;
 	}
 
 	/// <summary>

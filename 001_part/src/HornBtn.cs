@@ -24,13 +24,13 @@ public class HornBtn : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		bc.texture = (Texture)SelBtn;
+		bc.texture = SelBtn;
 		action_on_btns();
 	}
 
 	public virtual void OnMouseUp()
 	{
-		bc.texture = (Texture)normalBtn;
+		bc.texture = normalBtn;
 	}
 
 	public virtual void action_on_btns()

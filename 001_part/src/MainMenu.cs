@@ -49,40 +49,40 @@ public class MainMenu : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		this.quit = false;
-		Time.timeScale = (float)1;
+		Time.timeScale = 1f;
 		if (PlayerPrefs.GetInt("first") == 0)
 		{
 			PlayerPrefs.SetInt("first", 1);
 			this.audio.Play();
-			this.music.texture = (Texture)this.musicSelectors[0];
+			this.music.texture = this.musicSelectors[0];
 		}
 		else if (PlayerPrefs.GetInt("first") == 1)
 		{
 			if (PlayerPrefs.GetInt("MusicON") == 0)
 			{
 				this.audio.Play();
-				this.music.texture = (Texture)this.musicSelectors[0];
+				this.music.texture = this.musicSelectors[0];
 				this.BGMusic.SetActive(true);
 			}
 			else if (PlayerPrefs.GetInt("MusicON") == 1)
 			{
 				this.audio.Stop();
-				this.music.texture = (Texture)this.musicSelectors[1];
+				this.music.texture = this.musicSelectors[1];
 				this.BGMusic.SetActive(false);
 			}
 			if (PlayerPrefs.GetInt("Sound") == 0)
 			{
-				this.sound.texture = (Texture)this.soundSelectors[0];
+				this.sound.texture = this.soundSelectors[0];
 				this.busSound.SetActive(true);
 			}
 			else if (PlayerPrefs.GetInt("Sound") == 1)
 			{
-				this.sound.texture = (Texture)this.soundSelectors[1];
+				this.sound.texture = this.soundSelectors[1];
 				this.busSound.SetActive(false);
 			}
 		}
 		MainMenu.menu_back_press = false;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 	}
 
 	public virtual void Update()
@@ -114,7 +114,7 @@ public class MainMenu : MonoBehaviour
 						{
 							this.audio.Stop();
 						}
-						this.play.texture = (Texture)this.playSelectors[1];
+						this.play.texture = this.playSelectors[1];
 					}
 					else if (this.music.HitTest(t.position))
 					{
@@ -125,14 +125,14 @@ public class MainMenu : MonoBehaviour
 						{
 							PlayerPrefs.SetInt("MusicON", 1);
 							this.audio.Stop();
-							this.music.texture = (Texture)this.musicSelectors[1];
+							this.music.texture = this.musicSelectors[1];
 							this.BGMusic.SetActive(false);
 						}
 						else if (PlayerPrefs.GetInt("MusicON") == 1)
 						{
 							PlayerPrefs.SetInt("MusicON", 0);
 							this.audio.Play();
-							this.music.texture = (Texture)this.musicSelectors[0];
+							this.music.texture = this.musicSelectors[0];
 							this.BGMusic.SetActive(true);
 						}
 					}
@@ -142,13 +142,13 @@ public class MainMenu : MonoBehaviour
 						if (PlayerPrefs.GetInt("Sound") == 0)
 						{
 							PlayerPrefs.SetInt("Sound", 1);
-							this.sound.texture = (Texture)this.soundSelectors[1];
+							this.sound.texture = this.soundSelectors[1];
 							this.busSound.SetActive(false);
 						}
 						else if (PlayerPrefs.GetInt("Sound") == 1)
 						{
 							PlayerPrefs.SetInt("Sound", 0);
-							this.sound.texture = (Texture)this.soundSelectors[0];
+							this.sound.texture = this.soundSelectors[0];
 							this.busSound.SetActive(true);
 						}
 					}
@@ -158,7 +158,7 @@ public class MainMenu : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.more.texture = (Texture)this.moreSelectors[1];
+						this.more.texture = this.moreSelectors[1];
 					}
 					else if (this.ArmybusIcon.HitTest(t.position))
 					{
@@ -166,7 +166,7 @@ public class MainMenu : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.ArmybusIcon.texture = (Texture)this.ArmybusIconSel[1];
+						this.ArmybusIcon.texture = this.ArmybusIconSel[1];
 					}
 				}
 				else if (t.phase == TouchPhase.Ended)
@@ -186,9 +186,9 @@ public class MainMenu : MonoBehaviour
 							Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.armyBusHillClimb");
 						}
 					}
-					this.play.texture = (Texture)this.playSelectors[0];
-					this.more.texture = (Texture)this.moreSelectors[0];
-					this.ArmybusIcon.texture = (Texture)this.ArmybusIconSel[0];
+					this.play.texture = this.playSelectors[0];
+					this.more.texture = this.moreSelectors[0];
+					this.ArmybusIcon.texture = this.ArmybusIconSel[0];
 				}
 			}
 		}

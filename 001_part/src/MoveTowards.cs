@@ -46,7 +46,7 @@ public class MoveTowards : MonoBehaviour
 
 	public virtual IEnumerator GivePauseForSound()
 	{
-		yield return new WaitForSeconds((float)6);
+		yield return new WaitForSeconds(6f);
 		this.towardsTarget = true;
 	}
 
@@ -58,7 +58,7 @@ public class MoveTowards : MonoBehaviour
 			Vector3 directionOfTravel = this.target - this.transform.position;
 			// MoveTowards lands exactly on the target once it is within one step, so this
 			// comparison is reached.
-			if (directionOfTravel == new Vector3((float)0, (float)0, (float)0))
+			if (directionOfTravel == Vector3.zero)
 			{
 				this.towardsTarget = false;
 				this.towardsInitial = true;
@@ -73,8 +73,8 @@ public class MoveTowards : MonoBehaviour
 		}
 		if (this.willMoveBack && this.towardsInitial)
 		{
-			Vector3 directionOfTravel = this.target + new Vector3((float)0, (float)0, (float)50) - this.transform.position;
-			if (directionOfTravel == new Vector3((float)0, (float)0, (float)0))
+			Vector3 directionOfTravel = this.target + new Vector3(0f, 0f, 50f) - this.transform.position;
+			if (directionOfTravel == Vector3.zero)
 			{
 				this.Die();
 			}
@@ -91,8 +91,8 @@ public class MoveTowards : MonoBehaviour
 
 	public virtual IEnumerator MoveBackToInitial()
 	{
-		yield return new WaitForSeconds((float)3);
-		this.transform.position = Vector3.MoveTowards(this.transform.position, this.target + new Vector3((float)0, (float)0, (float)50), this.step);
+		yield return new WaitForSeconds(3f);
+		this.transform.position = Vector3.MoveTowards(this.transform.position, this.target + new Vector3(0f, 0f, 50f), this.step);
 	}
 
 	public virtual IEnumerator StopMoving()

@@ -49,7 +49,7 @@ public class Pause : MonoBehaviour
 	{
 		this.pasuseWindow.active = false;
 		// The hidden window sits at y 1.5; PauseMenu moves it to y 0.5 when shown.
-		this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, (float)0);
+		this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, 0f);
 		Pause.isPaused = false;
 	}
 
@@ -78,7 +78,7 @@ public class Pause : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.pause.texture = (Texture)this.pauseSelectors[1];
+						this.pause.texture = this.pauseSelectors[1];
 					}
 					else if (this.resume.HitTest(t.position))
 					{
@@ -86,7 +86,7 @@ public class Pause : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.resume.texture = (Texture)this.resumeSelectors[1];
+						this.resume.texture = this.resumeSelectors[1];
 					}
 					else if (this.quit.HitTest(t.position))
 					{
@@ -94,7 +94,7 @@ public class Pause : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.quit.texture = (Texture)this.quitSelectors[1];
+						this.quit.texture = this.quitSelectors[1];
 					}
 					else if (this.rePlay.HitTest(t.position))
 					{
@@ -102,7 +102,7 @@ public class Pause : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.rePlay.texture = (Texture)this.replaySelectors[1];
+						this.rePlay.texture = this.replaySelectors[1];
 					}
 				}
 				else if (t.phase == TouchPhase.Ended)
@@ -123,11 +123,11 @@ public class Pause : MonoBehaviour
 						// Resume stops a PauseMenu still waiting and undoes everything it changed:
 						// time scale, volume, flag, window, HUD, text, pause icon and missions.
 						this.StopAllCoroutines();
-						Time.timeScale = (float)1;
-						AudioListener.volume = (float)1;
+						Time.timeScale = 1f;
+						AudioListener.volume = 1f;
 						Pause.isPaused = false;
 						this.pasuseWindow.active = false;
-						this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, (float)0);
+						this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, 0f);
 						this.HUD.SetActive(true);
 						this.text.SetActive(true);
 						this.pauseTexture.enabled = true;
@@ -137,11 +137,11 @@ public class Pause : MonoBehaviour
 					{
 						// Time.timeScale and AudioListener.volume are global and persist across
 						// scene loads, so both are restored before leaving.
-						Time.timeScale = (float)1;
-						AudioListener.volume = (float)1;
+						Time.timeScale = 1f;
+						AudioListener.volume = 1f;
 						Pause.isPaused = false;
 						this.pasuseWindow.active = false;
-						this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, (float)0);
+						this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, 0f);
 						// Needs an object named "UnityShowAds" in the scene; Find returns null
 						// otherwise.
 						GameObject.Find("UnityShowAds").SendMessage("showAdsAdmob");
@@ -149,18 +149,18 @@ public class Pause : MonoBehaviour
 					}
 					else if (this.rePlay.HitTest(t.position))
 					{
-						Time.timeScale = (float)1;
-						AudioListener.volume = (float)1;
+						Time.timeScale = 1f;
+						AudioListener.volume = 1f;
 						Pause.isPaused = false;
 						this.pasuseWindow.active = false;
-						this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, (float)0);
+						this.pasuseWindow.transform.position = new Vector3(0.5f, 1.5f, 0f);
 						GameObject.Find("UnityShowAds").SendMessage("showAdsAdmob");
 						Application.LoadLevel(Application.loadedLevel);
 					}
-					this.pause.texture = (Texture)this.pauseSelectors[0];
-					this.resume.texture = (Texture)this.resumeSelectors[0];
-					this.quit.texture = (Texture)this.quitSelectors[0];
-					this.rePlay.texture = (Texture)this.replaySelectors[0];
+					this.pause.texture = this.pauseSelectors[0];
+					this.resume.texture = this.resumeSelectors[0];
+					this.quit.texture = this.quitSelectors[0];
+					this.rePlay.texture = this.replaySelectors[0];
 				}
 			}
 		}
@@ -174,8 +174,8 @@ public class Pause : MonoBehaviour
 	public virtual IEnumerator PauseMenu()
 	{
 		this.pasuseWindow.active = true;
-		AudioListener.volume = (float)0;
-		this.pasuseWindow.transform.position = new Vector3(0.5f, 0.5f, (float)0);
+		AudioListener.volume = 0f;
+		this.pasuseWindow.transform.position = new Vector3(0.5f, 0.5f, 0f);
 		yield return new WaitForSeconds(0.2f);
 		// The scale is set to a tiny value rather than 0.
 		Time.timeScale = 0.001f;

@@ -36,13 +36,13 @@ public class SelectLevel : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Time.timeScale = (float)1;
+		Time.timeScale = 1f;
 		int isUnlocked = PlayerPrefs.GetInt("MissionClear");
 		this.unlocked = isUnlocked;
 		this.laoding.active = false;
 		// showAds is sent on entry unless ShowAd is nonzero. In that case it is skipped once and
 		// the flag is reset to 0.
-		if (PlayerPrefs.GetInt("ShowAd", (int)0) == 0)
+		if (PlayerPrefs.GetInt("ShowAd", 0) == 0)
 		{
 			GameObject.Find("UnityShowAds").SendMessage("showAds");
 		}
@@ -78,7 +78,7 @@ public class SelectLevel : MonoBehaviour
 						{
 							// levelSecelctor and normalTexutre are indexed per level, so they must
 							// be at least as long as levels.
-							this.levels[l].texture = (Texture)this.levelSecelctor[l];
+							this.levels[l].texture = this.levelSecelctor[l];
 							if (PlayerPrefs.GetInt("Sound") == 0)
 							{
 								this.audio.PlayOneShot(this.button_click);
@@ -91,7 +91,7 @@ public class SelectLevel : MonoBehaviour
 						{
 							this.audio.PlayOneShot(this.button_click);
 						}
-						this.back.texture = (Texture)this.backSecelctor[1];
+						this.back.texture = this.backSecelctor[1];
 					}
 				}
 				else if (t.phase == TouchPhase.Ended)
@@ -130,9 +130,9 @@ public class SelectLevel : MonoBehaviour
 					}
 					for (int lv = 0; lv < Extensions.get_length(this.levels); lv++)
 					{
-						this.levels[lv].texture = (Texture)this.normalTexutre[lv];
+						this.levels[lv].texture = this.normalTexutre[lv];
 					}
-					this.back.texture = (Texture)this.backSecelctor[0];
+					this.back.texture = this.backSecelctor[0];
 				}
 			}
 		}

@@ -33,13 +33,13 @@ public class SirenBtn : MonoBehaviour
 		if (this.SoundFlag == 1)
 		{
 			this.SoundFlag = 0;
-			this.bp.texture = (Texture)this.SelBtn;
+			this.bp.texture = this.SelBtn;
 			action_on_btns();
 		}
 		else
 		{
 			this.SoundFlag = 1;
-			this.bp.texture = (Texture)this.SelBtn;
+			this.bp.texture = this.SelBtn;
 			action_on_btns();
 		}
 	}
@@ -51,7 +51,7 @@ public class SirenBtn : MonoBehaviour
 	{
 		if (this.SoundFlag == 0)
 		{
-			this.bp.texture = (Texture)this.normalBtn;
+			this.bp.texture = this.normalBtn;
 		}
 	}
 

@@ -43,16 +43,16 @@ public class TopLights : MonoBehaviour
 		this.flashing = true;
 		if (this.on == true)
 		{
-			this.Redlight.intensity = (float)0;
+			this.Redlight.intensity = 0f;
 			yield return new WaitForSeconds(0.3f);
-			this.Bluelight.intensity = (float)4;
+			this.Bluelight.intensity = 4f;
 			this.on = false;
 		}
 		else
 		{
-			this.Redlight.intensity = (float)4;
+			this.Redlight.intensity = 4f;
 			yield return new WaitForSeconds(0.5f);
-			this.Bluelight.intensity = (float)0;
+			this.Bluelight.intensity = 0f;
 			this.on = true;
 		}
 		this.flashing = false;

@@ -54,6 +54,6 @@ public class WayPoint : MonoBehaviour
 	private static Quaternion Facing(Vector3 from, Vector3 to)
 	{
 		// Atan2(x, z) in degrees is the turn about y from the z axis, as in AI_Script.
-		return Quaternion.Euler((float)0, Mathf.Atan2(to.x - from.x, to.z - from.z) * 57.29578f, (float)0);
+		return Quaternion.Euler(0f, Mathf.Atan2(to.x - from.x, to.z - from.z) * Mathf.Rad2Deg, 0f);
 	}
 }

@@ -140,7 +140,7 @@ public class AI_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 rayDirection = new Vector3(base.transform.forward.x, base.transform.forward.y, base.transform.forward.z) * 40f;
+		Vector3 rayDirection = base.transform.forward * 40f;
 		RaycastHit hit = default(RaycastHit);
 		// Rays start 0.6 above each front wheel, reach 40 units ahead and only hit layer 8 (mask
 		// 256). A "Body" hit toggles bol1. path stops a second toggle until OnTriggerEnter resets

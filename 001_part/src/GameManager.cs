@@ -196,14 +196,13 @@ public class GameManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool screenTapped = true;
 		if (!this.instrution)
 		{
 			if (!GameManager.is_game_over)
 			{
 				// The countdown runs only after the instructions, before game over, and while
 				// ScrnTap is true.
-				if (GameManager.ScrnTap == screenTapped)
+				if (GameManager.ScrnTap)
 				{
 					this.completionTime -= Time.deltaTime;
 				}

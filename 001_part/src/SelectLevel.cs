@@ -37,8 +37,7 @@ public class SelectLevel : MonoBehaviour
 	public virtual void Start()
 	{
 		Time.timeScale = 1f;
-		int isUnlocked = PlayerPrefs.GetInt("MissionClear");
-		this.unlocked = isUnlocked;
+		this.unlocked = PlayerPrefs.GetInt("MissionClear");
 		this.laoding.active = false;
 		// showAds is sent on entry unless ShowAd is nonzero. In that case it is skipped once and
 		// the flag is reset to 0.

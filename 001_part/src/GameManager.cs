@@ -1,8 +1,6 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GameManager : MonoBehaviour
@@ -32,7 +30,7 @@ public class GameManager : MonoBehaviour
 	[NonSerialized]
 	public static int checkPoint = 7;
 
-	private object mission_Status;
+	private int mission_Status;
 
 	public bool instrution;
 
@@ -78,13 +76,13 @@ public class GameManager : MonoBehaviour
 		}
 		GameManager.checkPoint = 0;
 		int i = 0;
-		while (i < Extensions.get_length(this.missions))
+		while (i < this.missions.Length)
 		{
 			this.missions[i].active = false;
 			i++;
 		}
 		int j = 0;
-		while (j < Extensions.get_length(this.Inst))
+		while (j < this.Inst.Length)
 		{
 			this.Inst[j].active = false;
 			j++;
@@ -92,12 +90,11 @@ public class GameManager : MonoBehaviour
 		Time.timeScale = 1f;
 		this.taskFail.active = false;
 		this.taskComp.active = false;
-		// The level is kept boxed and compared with Boo equality. A value outside 0–9 activates
-		// nothing and leaves instrution true, so Update never runs the timer.
+		// A level outside 0–9 activates nothing and leaves instrution true, so Update never runs
+		// the timer.
 		this.mission_Status = PlayerPrefs.GetInt("level");
 		Debug.Log(this.mission_Status);
-		object obj = this.mission_Status;
-		if (RuntimeServices.EqualityOperator(obj, 0))
+		if (this.mission_Status == 0)
 		{
 			this.missions[0].active = true;
 			this.completionTime = 120f;
@@ -108,7 +105,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[0].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 1))
+		else if (this.mission_Status == 1)
 		{
 			this.missions[1].active = true;
 			this.completionTime = 150f;
@@ -117,7 +114,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[1].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 2))
+		else if (this.mission_Status == 2)
 		{
 			this.missions[2].active = true;
 			this.completionTime = 240f;
@@ -126,7 +123,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[2].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 3))
+		else if (this.mission_Status == 3)
 		{
 			this.missions[3].active = true;
 			this.completionTime = 270f;
@@ -135,7 +132,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[3].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 4))
+		else if (this.mission_Status == 4)
 		{
 			this.missions[4].active = true;
 			this.completionTime = 300f;
@@ -144,7 +141,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[4].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 5))
+		else if (this.mission_Status == 5)
 		{
 			this.missions[5].active = true;
 			this.completionTime = 180f;
@@ -153,7 +150,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[5].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 6))
+		else if (this.mission_Status == 6)
 		{
 			this.missions[6].active = true;
 			this.completionTime = 240f;
@@ -162,7 +159,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[6].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 7))
+		else if (this.mission_Status == 7)
 		{
 			this.missions[7].active = true;
 			this.completionTime = 270f;
@@ -171,7 +168,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[7].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 8))
+		else if (this.mission_Status == 8)
 		{
 			this.missions[8].active = true;
 			this.completionTime = 300f;
@@ -180,7 +177,7 @@ public class GameManager : MonoBehaviour
 			this.Inst[8].active = false;
 			this.instrution = false;
 		}
-		else if (RuntimeServices.EqualityOperator(obj, 9))
+		else if (this.mission_Status == 9)
 		{
 			this.missions[9].active = true;
 			this.completionTime = 300f;
@@ -209,7 +206,7 @@ public class GameManager : MonoBehaviour
 			}
 			// Whole minutes and leftover seconds, each truncated. For example, 125.4 s shows "02 :
 			// 05".
-			this.timer.text = string.Format("{0:00} : {1:00}", UnityBuiltins.parseInt(this.completionTime / 60f), UnityBuiltins.parseInt(this.completionTime % 60f));
+			this.timer.text = string.Format("{0:00} : {1:00}", (int)(this.completionTime / 60f), (int)(this.completionTime % 60f));
 			int index;
 			// Time is clamped to 0 so the display reads 00 : 00. A timeScale of 0.01 slows the
 			// scene almost to a stop instead of pausing it. There is no return here, but every
@@ -227,17 +224,16 @@ public class GameManager : MonoBehaviour
 				this.text.SetActive(false);
 				this.pauseTexture.enabled = false;
 				index = 0;
-				while (index < Extensions.get_length(this.missions))
+				while (index < this.missions.Length)
 				{
 					this.missions[index].active = false;
 					index++;
 				}
 			}
-			object obj = this.mission_Status;
 			// Checkpoints needed per level 0–9: 2, 3, 5, 6, 7, 8, 9, 10, 11, 12. Each success
 			// shows an ad, saves progress, resets checkPoint, slows time and returns. Only level 0
 			// also silences bus_sound.
-			if (RuntimeServices.EqualityOperator(obj, 0))
+			if (this.mission_Status == 0)
 			{
 				if (GameManager.checkPoint == 2 && this.completionTime > 0)
 				{
@@ -246,7 +242,7 @@ public class GameManager : MonoBehaviour
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
 					this.bus_sound.SetActive(false);
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -258,13 +254,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 1))
+			if (this.mission_Status == 1)
 			{
 				if (GameManager.checkPoint == 3 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -276,13 +272,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 2))
+			if (this.mission_Status == 2)
 			{
 				if (GameManager.checkPoint == 5 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -294,13 +290,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 3))
+			if (this.mission_Status == 3)
 			{
 				if (GameManager.checkPoint == 6 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -312,13 +308,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 4))
+			if (this.mission_Status == 4)
 			{
 				if (GameManager.checkPoint == 7 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -330,13 +326,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 5))
+			if (this.mission_Status == 5)
 			{
 				if (GameManager.checkPoint == 8 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -348,13 +344,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 6))
+			if (this.mission_Status == 6)
 			{
 				if (GameManager.checkPoint == 9 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -366,13 +362,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 7))
+			if (this.mission_Status == 7)
 			{
 				if (GameManager.checkPoint == 10 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -384,13 +380,13 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 8))
+			if (this.mission_Status == 8)
 			{
 				if (GameManager.checkPoint == 11 && this.completionTime > 0)
 				{
 					GameObject.Find("UnityShowAds").SendMessage("showAds");
 					this.taskComp.active = true;
-					this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+					this.setPlayerprefValue(this.mission_Status);
 					GameManager.checkPoint = 0;
 					Time.timeScale = 0.01f;
 					GameManager.is_game_over = true;
@@ -402,11 +398,11 @@ public class GameManager : MonoBehaviour
 					return;
 				}
 			}
-			if (RuntimeServices.EqualityOperator(obj, 9) && GameManager.checkPoint == 12 && this.completionTime > 0)
+			if (this.mission_Status == 9 && GameManager.checkPoint == 12 && this.completionTime > 0)
 			{
 				GameObject.Find("UnityShowAds").SendMessage("showAds");
 				this.taskComp.active = true;
-				this.setPlayerprefValue(RuntimeServices.UnboxInt32(this.mission_Status));
+				this.setPlayerprefValue(this.mission_Status);
 				GameManager.checkPoint = 0;
 				Time.timeScale = 0.01f;
 				GameManager.is_game_over = true;

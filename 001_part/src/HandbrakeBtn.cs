@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class HandbrakeBtn : MonoBehaviour
@@ -47,7 +46,7 @@ public class HandbrakeBtn : MonoBehaviour
 		{
 			if (carcontrol.motorInput > 0)
 			{
-				Debug.Log(RuntimeServices.op_Addition("carcontrol.motorInput  :", carcontrol.motorInput));
+				Debug.Log("carcontrol.motorInput  :" + carcontrol.motorInput);
 				carcontrol.motorInput = 0;
 				carcontrol.brakeInput = 1;
 				carcontrol.handbrakeInput = 1;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
-using UnityScript.Lang;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Touch-driven pause menu. Began shows the pressed texture (index 1) and plays a click when Sound
@@ -180,7 +177,7 @@ public class Pause : MonoBehaviour
 		// The scale is set to a tiny value rather than 0.
 		Time.timeScale = 0.001f;
 		Pause.isPaused = true;
-		Debug.Log(RuntimeServices.op_Addition("Time", Pause.isPaused));
+		Debug.Log("Time" + Pause.isPaused);
 		this.HUD.SetActive(false);
 		this.text.SetActive(false);
 		this.pauseTexture.enabled = false;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -71,7 +70,7 @@ public class SelectLevel : MonoBehaviour
 				Touch t = touches[i];
 				if (t.phase == TouchPhase.Began)
 				{
-					for (int l = 0; l < Extensions.get_length(this.levels); l++)
+					for (int l = 0; l < this.levels.Length; l++)
 					{
 						if (this.levels[l].HitTest(t.position))
 						{
@@ -98,7 +97,7 @@ public class SelectLevel : MonoBehaviour
 					// The tapped index is saved to "level" even when locked, but only k <=
 					// unlocked loads a scene. Indices 0-4 load TheCity1 and 5-9 load TheCity2; a
 					// higher index loads nothing but still hides the banner.
-					for (int k = 0; k < Extensions.get_length(this.levels); k++)
+					for (int k = 0; k < this.levels.Length; k++)
 					{
 						if (this.levels[k].HitTest(t.position))
 						{
@@ -127,7 +126,7 @@ public class SelectLevel : MonoBehaviour
 						Application.LoadLevel("MainMenuTheCity");
 						this.laoding.active = true;
 					}
-					for (int lv = 0; lv < Extensions.get_length(this.levels); lv++)
+					for (int lv = 0; lv < this.levels.Length; lv++)
 					{
 						this.levels[lv].texture = this.normalTexutre[lv];
 					}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -74,7 +73,7 @@ public class Trigger : MonoBehaviour
 				{
 					GameManager.checkPoint++;
 					this.BusStart();
-					Debug.Log(RuntimeServices.op_Addition("checkPoint =", GameManager.checkPoint));
+					Debug.Log("checkPoint =" + GameManager.checkPoint);
 					UnityEngine.Object.Destroy(this.gameObject);
 				}
 			}

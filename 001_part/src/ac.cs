@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -31,7 +30,7 @@ public class ac : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (this.i < Extensions.get_length(this.targets))
+		if (this.i < this.targets.Length)
 		{
 			this.patrol();
 		}

@@ -173,7 +173,7 @@ public class AI_Script : MonoBehaviour
 		// at once.
 		if (!(base.rigidbody.velocity.magnitude >= 4f))
 		{
-			base.StartCoroutine_Auto(this.ResetCar());
+			base.StartCoroutine(this.ResetCar());
 		}
 	}
 

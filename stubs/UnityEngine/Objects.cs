@@ -169,11 +169,6 @@ namespace UnityEngine
 			Engine.StartCoroutine(this, routine);
 		}
 
-		public void StartCoroutine_Auto(IEnumerator routine)
-		{
-			Engine.StartCoroutine(this, routine);
-		}
-
 		public void StopAllCoroutines()
 		{
 			Engine.StopCoroutines(this);

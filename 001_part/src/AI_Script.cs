@@ -41,11 +41,11 @@ public class AI_Script : MonoBehaviour
 
 	private float _originalRotZ;
 
-	private bool bol1;
+	private bool avoiding;
 
 	private bool reset;
 
-	private int path;
+	private int bodySeen;
 
 	private int route;
 
@@ -117,9 +117,9 @@ public class AI_Script : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		this.timeCount = Time.time - this.time - 1;
-		// While bol1 is set, the car steers for its current waypoint itself, not the one past it.
+		// While avoiding is set, the car steers for its current waypoint itself, not the one past it.
 		Vector3 target = this.activeWayPoint.transform.position;
-		if (!this.bol1)
+		if (!this.avoiding)
 		{
 			target = this.activeWayPoint.CalculateTargetPosition(base.transform.position);
 			this.route = 1;
@@ -134,7 +134,7 @@ public class AI_Script : MonoBehaviour
 		{
 			this.reset = true;
 			this.activeWayPoint = this.activeWayPoint.next;
-			this.path = 0;
+			this.bodySeen = 0;
 		}
 	}
 
@@ -143,31 +143,31 @@ public class AI_Script : MonoBehaviour
 		Vector3 rayDirection = base.transform.forward * 40f;
 		RaycastHit hit = default(RaycastHit);
 		// Rays start 0.6 above each front wheel, reach 40 units ahead and only hit layer 8 (mask
-		// 256). A "Body" hit toggles bol1. path stops a second toggle until OnTriggerEnter resets
-		// it at the next waypoint.
-		if (Physics.Raycast(new Vector3(this.frontLeftWheel.transform.position.x, this.frontLeftWheel.transform.position.y + 0.6f, this.frontLeftWheel.transform.position.z), rayDirection, out hit, 40f, this.layerMask) && hit.collider.gameObject.name == "Body" && this.path == 0)
+		// 256). A "Body" hit toggles avoiding. bodySeen stops a second toggle until OnTriggerEnter
+		// resets it at the next waypoint.
+		if (Physics.Raycast(new Vector3(this.frontLeftWheel.transform.position.x, this.frontLeftWheel.transform.position.y + 0.6f, this.frontLeftWheel.transform.position.z), rayDirection, out hit, 40f, this.layerMask) && hit.collider.gameObject.name == "Body" && this.bodySeen == 0)
 		{
-			if (this.bol1)
+			if (this.avoiding)
 			{
-				this.bol1 = false;
+				this.avoiding = false;
 			}
 			else
 			{
-				this.bol1 = true;
+				this.avoiding = true;
 			}
-			this.path = 1;
+			this.bodySeen = 1;
 		}
-		if (Physics.Raycast(new Vector3(this.frontRightWheel.transform.position.x, this.frontRightWheel.transform.position.y + 0.6f, this.frontRightWheel.transform.position.z), rayDirection, out hit, 40f, this.layerMask) && hit.collider.gameObject.name == "Body" && this.path == 0)
+		if (Physics.Raycast(new Vector3(this.frontRightWheel.transform.position.x, this.frontRightWheel.transform.position.y + 0.6f, this.frontRightWheel.transform.position.z), rayDirection, out hit, 40f, this.layerMask) && hit.collider.gameObject.name == "Body" && this.bodySeen == 0)
 		{
-			if (this.bol1)
+			if (this.avoiding)
 			{
-				this.bol1 = false;
+				this.avoiding = false;
 			}
 			else
 			{
-				this.bol1 = true;
+				this.avoiding = true;
 			}
-			this.path = 1;
+			this.bodySeen = 1;
 		}
 		// Below 4 units/s a new ResetCar coroutine starts every frame, so several may be waiting
 		// at once.

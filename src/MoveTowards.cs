@@ -98,7 +98,7 @@ public class MoveTowards : MonoBehaviour
 	public virtual IEnumerator StopMoving()
 	{
 		yield return new WaitForSeconds(this.timeToStop);
-		((MoveTowards)this.gameObject.GetComponent(typeof(MoveTowards))).enabled = false;
+		this.gameObject.GetComponent<MoveTowards>().enabled = false;
 	}
 
 	public virtual void Main()

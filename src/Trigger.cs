@@ -47,9 +47,9 @@ public class Trigger : MonoBehaviour
 		{
 			// The camera switches to smooth follow on entry.
 			this.child.animation.Stop();
-			((CamMouseOrbit)GameObject.Find("Main Camera").GetComponent(typeof(CamMouseOrbit))).enabled = false;
-			((CamFixTo)GameObject.Find("Main Camera").GetComponent(typeof(CamFixTo))).enabled = false;
-			((CamSmoothFollow)GameObject.Find("Main Camera").GetComponent(typeof(CamSmoothFollow))).enabled = true;
+			GameObject.Find("Main Camera").GetComponent<CamMouseOrbit>().enabled = false;
+			GameObject.Find("Main Camera").GetComponent<CamFixTo>().enabled = false;
+			GameObject.Find("Main Camera").GetComponent<CamSmoothFollow>().enabled = true;
 		}
 	}
 
@@ -65,8 +65,8 @@ public class Trigger : MonoBehaviour
 				// CalledOnce makes BusStop act once per entry and save the gear that BusStart
 				// restores. policeofficers needs at least two entries.
 				this.BusStop();
-				((MoveTowardsBus)this.policeofficers[0].GetComponent(typeof(MoveTowardsBus))).enabled = true;
-				((MoveTowardsBus)this.policeofficers[1].GetComponent(typeof(MoveTowardsBus))).enabled = true;
+				this.policeofficers[0].GetComponent<MoveTowardsBus>().enabled = true;
+				this.policeofficers[1].GetComponent<MoveTowardsBus>().enabled = true;
 				this.policeofficers[0].animation.Play("maleWalk");
 				this.policeofficers[1].animation.Play("walk");
 				if (this.stayTime <= 0)

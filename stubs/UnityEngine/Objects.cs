@@ -82,14 +82,9 @@ namespace UnityEngine
 			return component;
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return this.components.Find(type.IsInstanceOfType);
-		}
-
 		public T GetComponent<T>() where T : Component
 		{
-			return (T)this.GetComponent(typeof(T));
+			return (T)this.components.Find(c => c is T);
 		}
 
 		public T[] GetComponents<T>() where T : Component
